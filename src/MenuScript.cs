@@ -23,7 +23,7 @@ public class MenuScript : MonoBehaviour {
 		Time.timeScale = 1.0f;
 	}
 
-	void start()
+	void Start()
 	{
 		
 		Time.timeScale = 1.0f;

@@ -14,7 +14,7 @@ public class destinationPoint : MonoBehaviour
 	private float dis;
 	public float speed;
 	
-	void onTriggerEnter(Collider col)
+	void OnTriggerEnter(Collider col)
 	{
 		Debug.Log ("stop runing  " + col.name);
 	}

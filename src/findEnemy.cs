@@ -95,7 +95,7 @@ public class findEnemy : MonoBehaviour
 			// Copies only the player's yaw, so the animal stays upright.
 			playerRotation.z = 0;
 			playerRotation.x = 0;
-			if(attack.isAttack && !RaycastEmitter.isStop)
+			if(attack.isAttack && !forwardRaycast.isStop)
 			{
 				arrow.SetActive(true);
 				this.transform.rotation = Quaternion.Euler(playerRotation);
@@ -110,7 +110,7 @@ public class findEnemy : MonoBehaviour
 			attack.isAttack = false;
 			this.transform.GetComponent<Animation>().Play("idleEat");
 		}
-		if (RaycastEmitter.isStop)
+		if (forwardRaycast.isStop)
 		{
 			Debug.Log("rotating");
 			this.transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y+50, transform.rotation.z);

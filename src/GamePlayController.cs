@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GamePlayController : MonoBehaviour {
+
+	public static int collectedCoinsCounts;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class score : MonoBehaviour {
+
+	public static bool doublescore;
+}
