@@ -245,6 +245,8 @@ namespace UnityEngine
 			Application.loadedLevelName = null;
 			Application.openedURL = null;
 			GUI.matrix = Matrix4x4.identity;
+			Screen.width = 1024;
+			Screen.height = 768;
 		}
 
 		static void Clear()
