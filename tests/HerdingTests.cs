@@ -48,7 +48,7 @@ public class HerdingTests : Scene
 		Input.click = new Vector2(1f, 1f);
 		Engine.Step(0.02f);
 		Assert.False(hint.activeSelf);
-		goat.transform.position = new Vector3(0f, 0f, 6f);
+		Put(goat, 0f, 6f);
 		Engine.Step(0.02f);
 		Assert.True(hint.activeSelf);
 		Assert.StartsWith("Press bark button", hintText.text);
@@ -69,7 +69,7 @@ public class HerdingTests : Scene
 		Assert.Equal(5f, goat.transform.position.z, 2);
 		Assert.Equal("walk", goat.GetComponent<Animation>().playing);
 
-		dog.transform.position = new Vector3(0f, 0f, -10f);
+		Put(dog, 0f, -10f);
 		Engine.Step(0.02f);
 		Assert.False(attack.isAttack);
 		Assert.Equal("idleEat", goat.GetComponent<Animation>().playing);
@@ -97,7 +97,7 @@ public class HerdingTests : Scene
 	{
 		Herd();
 		Pen();
-		dog.transform.position = new Vector3(0f, 0f, 2f);
+		Put(dog, 0f, 2f);
 		Input.keysDown.Add(KeyCode.LeftShift);
 		Engine.Run(0.5f);
 		Assert.True(door.GetComponent<Animator>().enabled);
@@ -116,7 +116,7 @@ public class HerdingTests : Scene
 		GameObject sheep = Go("Sheep", active: false);
 		goat.GetComponent<findEnemy>().nextAnimal = sheep;
 		Pen();
-		dog.transform.position = new Vector3(0f, 0f, 2f);
+		Put(dog, 0f, 2f);
 		Input.keysDown.Add(KeyCode.LeftShift);
 		Engine.Run(1.5f);
 		Assert.False(GuiController.missionComplete);

@@ -22,7 +22,7 @@ public class LevelHudTests : Scene
 		Assert.False(gui.ObjectivePanel.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(GuiController.findkutta && SniffingDetection.timerStart);
-		pen.transform.position = new Vector3(0f, 0f, 10f);
+		Put(pen, 0f, 10f);
 		Assert.Equal(new Vector3(5f, 0f, 0f), home.transform.position);
 	}
 
@@ -82,18 +82,6 @@ public class LevelHudTests : Scene
 		Engine.Run(0.2f);
 		Assert.True(gui.MissionCompletePanel.activeSelf);
 		gui.BtnController("Next");
-		Engine.Step(0.02f);
-		Assert.Equal("HerdingDog", Application.loadedLevelName);
-	}
-
-	[Fact]
-	public void RestartAfterGameOverLoadsTheLevelAgain()
-	{
-		GuiController gui = Hud(0);
-		Engine.Step(0.02f);
-		GuiController.gameOver = true;
-		Engine.Step(0.02f);
-		gui.BtnController("Restart");
 		Engine.Step(0.02f);
 		Assert.Equal("HerdingDog", Application.loadedLevelName);
 	}

@@ -25,11 +25,13 @@ public abstract class Scene
 	protected static GameObject Go(string name, float x = 0f, float z = 0f, string tag = "Untagged", GameObject parent = null, bool active = true)
 	{
 		GameObject go = new GameObject(name) { tag = tag };
-		go.transform.position = new Vector3(x, 0f, z);
+		Put(go, x, z);
 		if (parent) go.transform.parent = parent.transform;
 		go.SetActive(active);
 		return go;
 	}
+
+	protected static void Put(GameObject go, float x, float z) { go.transform.position = new Vector3(x, 0f, z); }
 
 	protected static BoxCollider Box(GameObject go, float size = 1f, bool trigger = false)
 	{
