@@ -17,8 +17,9 @@ public class MenuAndSelectionTests : Scene
 	{
 		Screen.width = 2048;
 		Screen.height = 1536;
-		Menu();
+		AudioSource sound = Menu().GetComponent<AudioSource>();
 		Engine.Step(0.02f);
+		Assert.Equal(1, sound.plays);
 		Input.click = new Vector2(1024f, 1536f - 942f);
 		Engine.Run(0.9f);
 		Assert.Null(Application.loadedLevelName);
