@@ -271,7 +271,7 @@ namespace UnityEngine
 
 		internal static IEnumerable<MonoBehaviour> ScriptsUnder(GameObject go)
 		{
-			return ObjectsUnder(go).Where(o => o == go || o.activeSelf).SelectMany(o => o.GetComponents<MonoBehaviour>());
+			return go.GetComponents<MonoBehaviour>().Concat(go.transform.children.Where(t => t.gameObject.activeSelf).SelectMany(t => ScriptsUnder(t.gameObject)));
 		}
 
 		internal static void Wake(MonoBehaviour m)
