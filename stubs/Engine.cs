@@ -211,10 +211,11 @@ namespace UnityEngine
 			foreach (var d in destroys.Where(d => d.due <= Time.time).ToList())
 			{
 				destroys.Remove(d);
+				d.obj.destroyed = true;
 				if (d.obj is Component c) c.gameObject.components.Remove(c);
-				if (d.obj is GameObject g && !(g.transform.parent is null)) g.transform.parent.children.Remove(g.transform);
-				foreach (Object o in d.obj is GameObject go ? ObjectsUnder(go).SelectMany(g => g.components.Prepend<Object>(g)) : new[] { d.obj })
-					o.destroyed = true;
+				if (!(d.obj is GameObject go)) continue;
+				go.transform.parent?.children.Remove(go.transform);
+				foreach (GameObject o in ObjectsUnder(go)) MarkDestroyed(o);
 			}
 			objects.RemoveAll(o => o.destroyed);
 			if (levelToLoad != null)
@@ -251,13 +252,19 @@ namespace UnityEngine
 
 		static void Clear()
 		{
-			foreach (GameObject o in objects) foreach (Object x in o.components.Prepend<Object>(o)) x.destroyed = true;
+			foreach (GameObject o in objects) MarkDestroyed(o);
 			objects.Clear();
 			invokes.Clear();
 			routines.Clear();
 			destroys.Clear();
 			Physics.touching.Clear();
 			levelToLoad = null;
+		}
+
+		static void MarkDestroyed(GameObject go)
+		{
+			go.destroyed = true;
+			foreach (Component c in go.components) c.destroyed = true;
 		}
 
 		internal static bool Live(Component c) { return c && c.gameObject.activeInHierarchy; }
