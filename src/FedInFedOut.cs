@@ -26,7 +26,8 @@ public class FedInFedOut : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs each frame while the player is within 20 units and control is still enabled. A Slerp
+	/// Runs each frame while the player is within 20 units, control is still enabled and the game
+	/// is neither over nor complete. A Slerp
 	/// factor of 3*deltaTime turns about 5% of the way per frame at 60 fps.
 	/// </summary>
 	void ControlDisable()
@@ -66,7 +67,7 @@ public class FedInFedOut : MonoBehaviour {
 		{
 			fedInOut.SetActive(false);
 		}
-		if(isWolfEnter)
+		else if(isWolfEnter)
 		{
 			float distanceBetweenPlayerAndWolf = (wolfOmega.transform.position - player.transform.position).magnitude;
 			Debug.Log("distance "+distanceBetweenPlayerAndWolf);

@@ -80,14 +80,16 @@ public class ResetPosition_Script : MonoBehaviour {
 		Debug.Log("in restart bal function");
 		gameObject.transform.position = initialPos;
 		gameObject.transform.rotation = originalRotation;
+		GetComponent<Rigidbody>().velocity = Vector3.zero;
+		GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		
 		
 		Debug.Log("Initial Position After :"+initialPos);
 		Debug.Log("Initial Rotation After :"+originalRotation);
 	}
 	/// <summary>
-	/// Velocities are cleared at once, but the pose is restored only after 5 s, with physics acting
-	/// in between. Each hit starts another coroutine, so several restores can land.
+	/// Velocities are cleared at once and again when the pose is restored after 5 s, with physics
+	/// acting in between. Each hit starts another coroutine, so several restores can land.
 	/// </summary>
 	public void Reset()
 	{

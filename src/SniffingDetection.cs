@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Counter gains 4.5 per second while the player stays inside. Past 5 (about 1.1 s) the last
-/// AudioSource is enabled. Past 40 (about 8.9 s) the enemy chase starts and this object is
+/// AudioSource is enabled. Past 40 (about 8.9 s) the enemy chase starts, once, and this object is
 /// destroyed 2.5 s later.
 /// </summary>
 public class SniffingDetection : MonoBehaviour {
@@ -11,6 +11,7 @@ public class SniffingDetection : MonoBehaviour {
 	public float counter;
 	AudioSource[] audios;
 	public static bool timerStart=false;
+	private bool isDetected;
 	// Use this for initialization
 	void Start () {
 		timerStart = false;
@@ -37,8 +38,9 @@ public class SniffingDetection : MonoBehaviour {
 			{
 			audios[audios.Length-1].enabled=true;
 			}
-			if (counter > 40f) 
+			if (counter > 40f && !isDetected) 
 			{
+				isDetected = true;
 				if(enemy && enemy.GetComponent<EnemyAI>()){
 				timerStart=true;
 				enemy.GetComponent<EnemyAI>().enabled=true;

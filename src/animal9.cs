@@ -7,8 +7,9 @@ public class animal9 : MonoBehaviour {
     void OnTriggerEnter(Collider col) {
         if(col.gameObject.tag=="Player"){
             run=true;
-           // Every Player entry starts its own 10-second timer. An earlier timer can clear run
-           // less than 10 seconds after a later entry.
+           // Every Player entry restarts the 10-second timer, so run lasts 10 seconds from the
+           // latest entry.
+           StopAllCoroutines();
            StartCoroutine(waitforrun());
         }
     }

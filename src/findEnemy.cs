@@ -113,7 +113,7 @@ public class findEnemy : MonoBehaviour
 		if (forwardRaycast.isStop)
 		{
 			Debug.Log("rotating");
-			this.transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y+50, transform.rotation.z);
+			this.transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y+50, transform.eulerAngles.z);
 		}
 	}
 	

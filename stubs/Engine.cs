@@ -139,6 +139,10 @@ namespace UnityEngine
 			Engine.routines.Add(c);
 			Engine.Advance(c);
 		}
+		public void StopAllCoroutines()
+		{
+			foreach (Engine.Call c in Engine.routines.Where(c => c.owner == this)) c.done = true;
+		}
 		public void StartCoroutine(string methodName)
 		{
 			StartCoroutine((IEnumerator)GetType().GetMethod(methodName, Engine.Any).Invoke(this, null));

@@ -90,6 +90,9 @@ public class HerdingTests : Scene
 		Engine.Run(0.5f);
 		Assert.True(forwardRaycast.isStop);
 		Assert.Equal(5f, goat.transform.position.z);
+		float yaw = goat.transform.eulerAngles.y;
+		Engine.Step(0.02f);
+		Assert.Equal(50f, (goat.transform.eulerAngles.y - yaw + 360f) % 360f, 1);
 	}
 
 	[Fact]

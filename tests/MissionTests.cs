@@ -46,6 +46,23 @@ public class MissionTests : Scene
 	}
 
 	[Fact]
+	public void SniffingPlaysOneAnimation()
+	{
+		GameObject dog = Dog();
+		GameObject trail = Go("Trail");
+		Box(trail, 2f, true);
+		trail.AddComponent<AudioSource>();
+		trail.AddComponent<SniffingDetection>();
+		Engine.Run(9f);
+		string sniff = dog.GetComponent<Animation>().playing;
+		for (int i = 0; i < 20; i++)
+		{
+			Engine.Step(0.02f);
+			Assert.Equal(sniff, dog.GetComponent<Animation>().playing);
+		}
+	}
+
+	[Fact]
 	public void SniffingTheCarBarksOnce()
 	{
 		GameObject dog = Dog();
@@ -108,8 +125,8 @@ public class MissionTests : Scene
 		Assert.Equal(("death", "Eating"), (goat.GetComponent<Animation>().playing, dog.GetComponent<Animation>().playing));
 	}
 
-	[Fact]
-	public void WolfStopsForTheDogAndBothWalkToTheHeart()
+	[Theory, InlineData(false), InlineData(true)]
+	public void WolfStopsForTheDogAndBothWalkToTheHeart(bool gameOver)
 	{
 		GameObject dog = Dog(0f, -10f);
 		GameObject wolf = Go("WolfOmega", 0f, 12f);
@@ -135,8 +152,10 @@ public class MissionTests : Scene
 		Assert.Equal("Rest", wolf.GetComponent<Animation>().playing);
 		Engine.Run(2f);
 		Assert.True(dog.transform.position.z > 4f && meet.fedInOut.activeSelf);
+		GuiController.gameOver = gameOver;
 		Engine.Run(10f);
-		Assert.True(GuiController.missionComplete && meet.destinationHeart.activeSelf);
+		Assert.Equal(!gameOver, GuiController.missionComplete && meet.destinationHeart.activeSelf);
+		if (gameOver) return;
 		Assert.False(meet.enabled || wolf.GetComponent<Rigidbody>().isKinematic);
 		Assert.Equal(("Idled", "Idled"), (dog.GetComponent<Animation>().playing, wolf.GetComponent<Animation>().playing));
 	}
