@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class GraphicIgnoreRaycast : MonoBehaviour, ICanvasRaycastFilter {
 
-	public GraphicIgnoreRaycast()
-	{
-			
-	}
-	
 	/// <summary>
 	/// Always false, so UI raycasts pass through this graphic to whatever is behind it.
 	/// </summary>

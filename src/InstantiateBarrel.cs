@@ -39,7 +39,7 @@ public class InstantiateBarrel : MonoBehaviour {
 	{
 		
 		// The copy is made now but hidden. After 7 s it appears and this barrel is destroyed.
-		GameObject clone = Instantiate(obj,new Vector3(pos.x,pos.y,pos.z), Quaternion.identity) as GameObject;
+		GameObject clone = Instantiate(obj,pos, Quaternion.identity);
 		clone.SetActive(false);
 		yield return new WaitForSeconds(7);
 		clone.SetActive(true);

@@ -37,23 +37,22 @@ public class MissionComplete : MonoBehaviour {
 			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus  + (res*10));
 		} else if(PlayerPrefs.GetInt("SelectLevel") == 6) {
 			missionCompleteBonus = 2000;
-			// Same value as res; the time is cast and scaled the same way.
-			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus  + ((int)BombDisposeTimer.activationTime*10));
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus  + (res*10));
 		} else if(PlayerPrefs.GetInt("SelectLevel") == 7) {
 			missionCompleteBonus = 2000;
-			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus  + ((int)BombDisposeTimer.activationTime*10));
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus  + (res*10));
 		} else if(PlayerPrefs.GetInt("SelectLevel") == 8) {
 			missionCompleteBonus = 2000;
-			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus  + ((int)BombDisposeTimer.activationTime*10));
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus  + (res*10));
 		} else if(PlayerPrefs.GetInt("SelectLevel") == 9) {
 			missionCompleteBonus = 2000;
-			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus  + ((int)BombDisposeTimer.activationTime*10));
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus  + (res*10));
 		} else if(PlayerPrefs.GetInt("SelectLevel") == 10) {
 			missionCompleteBonus = 2000;
-			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus  + ((int)BombDisposeTimer.activationTime*10));
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus  + (res*10));
 		} else if(PlayerPrefs.GetInt("SelectLevel") == 11) {
 			missionCompleteBonus = 2000;
-			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus  + ((int)BombDisposeTimer.activationTime*10));
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + missionCompleteBonus  + (res*10));
 		}
 		
 		// Advances SelectLevel, then unlocks using the new value. SelectLevel 2 becomes 3 and

@@ -47,7 +47,6 @@ public class PlayerArrowLookAt : MonoBehaviour {
 
 	void EnemiesBehaviour()
 	{
-		float distance = (target.position - transform.position).magnitude;
 		{
             // Turns 3*deltaTime of the way toward the target each frame, about 5% at 60 fps.
             transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.transform.position - transform.position), rotation * Time.deltaTime);
