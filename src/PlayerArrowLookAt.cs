@@ -6,7 +6,7 @@ public class PlayerArrowLookAt : MonoBehaviour {
 	public Transform target;
 
 	int indexes;
-	float rotation = 3.0f;
+	float rotationSpeed = 3.0f;
 
 	// Use this for initialization
 	void Start () {
@@ -36,7 +36,7 @@ public class PlayerArrowLookAt : MonoBehaviour {
 
 		if(target != null)
 		{
-			EnemiesBehaviour();
+			TurnToTarget();
 
 		}
 		
@@ -45,11 +45,11 @@ public class PlayerArrowLookAt : MonoBehaviour {
 	}
 
 
-	void EnemiesBehaviour()
+	void TurnToTarget()
 	{
 		{
             // Turns 3*deltaTime of the way toward the target each frame, about 5% at 60 fps.
-            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.transform.position - transform.position), rotation * Time.deltaTime);
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(target.transform.position - transform.position), rotationSpeed * Time.deltaTime);
 		}
 	}
 }

@@ -26,26 +26,26 @@ public class Walking_People : MonoBehaviour {
 	void Update () {
 		anim.SetBool ("IDleWalk", true);
 		if (number == 1) {
-			float distance1 = (target1.position - transform.position).magnitude;
-			if (distance1 > 1f) {
+			float distance = (target1.position - transform.position).magnitude;
+			if (distance > 1f) {
 				Vector3 direction = target1.position - transform.position;
 				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (direction), 
 				                                        rotationSpeed * Time.deltaTime);
 				transform.position += transform.forward * moveSpeed * Time.deltaTime;
 			}
-			if (distance1 < 1f) {
+			if (distance < 1f) {
 				number = 2f;
 			}
 		} 
 		else if (number == 2) {
-			float distance1 = (target2.position - transform.position).magnitude;
-			if (distance1 > 1f) {
+			float distance = (target2.position - transform.position).magnitude;
+			if (distance > 1f) {
 				Vector3 direction = target2.position - transform.position;
 				transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (direction), 
 				                                       rotationSpeed * Time.deltaTime);
 				transform.position += transform.forward * moveSpeed * Time.deltaTime;
 			}
-			if (distance1 < 1f) {
+			if (distance < 1f) {
 				number = 1f;
 			}
 		}
