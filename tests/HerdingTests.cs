@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 7: herding the goat (findEnemy, attack, forwardRaycast, doorOpeningScript) and
-/// job 8: moving the dog (JoystickEvent, playerBIKEControl, TimerForJoystick, cutSceneHandler, BIKECamera).</summary>
+/// <summary>Herding the goat (findEnemy, attack, forwardRaycast, doorOpeningScript) and
+/// moving the dog (JoystickEvent, playerBIKEControl, TimerForJoystick, cutSceneHandler, BIKECamera).</summary>
 public class HerdingTests : Scene
 {
 	GameObject dog, goat, hint, door;

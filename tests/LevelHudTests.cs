@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 5: the level HUD (GuiController).</summary>
+/// <summary>The level HUD (GuiController).</summary>
 public class LevelHudTests : Scene
 {
 	[Fact]

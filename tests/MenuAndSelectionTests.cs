@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 4: main menu, dog selection, dog purchase, level selection and loading.</summary>
+/// <summary>Main menu, dog selection, dog purchase, level selection and loading.</summary>
 public class MenuAndSelectionTests : Scene
 {
 	MenuScript Menu()

@@ -3,7 +3,7 @@ using UnityEngine.AI;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 9 to 14: sniffing and chase, follow the alpha, goat hunt, meeting the wolf, rescue, scene switch.</summary>
+/// <summary>Sniffing and chase, follow the alpha, goat hunt, meeting the wolf, rescue, scene switch.</summary>
 public class MissionTests : Scene
 {
 	[Fact]

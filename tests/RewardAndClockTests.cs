@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 6: the reward (MissionComplete) and the level clock (BombDisposeTimer).</summary>
+/// <summary>The reward (MissionComplete) and the level clock (BombDisposeTimer).</summary>
 public class RewardAndClockTests : Scene
 {
 	[Fact]

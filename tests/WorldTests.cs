@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 15 to 17: wildlife and crowd, respawning props, UI helpers and small props.</summary>
+/// <summary>Wildlife and crowd, respawning props, UI helpers and small props.</summary>
 public class WorldTests : Scene
 {
 	/// <summary>The targets that the mover comes within reach of, in order.</summary>
